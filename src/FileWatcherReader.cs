@@ -57,9 +57,11 @@ namespace app_FileWatcher
                 stream.Dispose();
                 return this.new_text;
             }
-            // Raised with no null check, so a handler must be attached before Read is called on a
-            // missing file.
-            this.FileNotFound(this.filepath);
+            // Raised only when a handler is attached; without one the missing file just gives "".
+            if (this.FileNotFound != null)
+            {
+                this.FileNotFound(this.filepath);
+            }
             return "";
         }
 

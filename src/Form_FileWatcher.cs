@@ -85,6 +85,7 @@ namespace app_FileWatcher
         {
             Form_About about = new Form_About();
             about.ShowDialog();
+            about.Dispose();
         }
 
         private void buttonAktualisieren_Click(object sender, EventArgs e)
@@ -141,11 +142,17 @@ namespace app_FileWatcher
                 this.textBoxPath.Enabled = false;
                 this.buttonOeffnen.Enabled = false;
                 this.pictureBoxRun.Image = TangoIcons.spinning_wheel_throbber;
-                string directoryName = Path.GetDirectoryName(this.textBoxPath.Text);
+                // The full path gives a bare file name in the working directory a directory to watch.
+                string directoryName = Path.GetDirectoryName(Path.GetFullPath(this.textBoxPath.Text));
                 this.reader = new FileWatcherReader(this.textBoxPath.Text);
                 this.reader.FileNotFound += new FileWatcherReader.FileNotAvailableEventHandler(this.reader_FileNotFound);
                 // The watcher covers the whole directory with no filter, so changes to any file
-                // there trigger a reread of this one.
+                // there trigger a reread of this one. A watcher left from a Start without Stop is
+                // released first.
+                if (this.watcher != null)
+                {
+                    this.watcher.Dispose();
+                }
                 this.watcher = new FileSystemWatcher(directoryName);
                 // SynchronizingObject marshals watcher events onto the UI thread, which watcher_Do
                 // needs to touch controls.
@@ -154,8 +161,8 @@ namespace app_FileWatcher
                 this.watcher.Deleted += new FileSystemEventHandler(this.watcher_Do);
                 this.watcher.Created += new FileSystemEventHandler(this.watcher_Do);
                 this.watcher.EnableRaisingEvents = true;
-                // Each Start adds another Tick handler, so after several Starts one tick reads
-                // several times.
+                // Removed before it is added, so that after several Starts one tick reads once.
+                this.tim.Tick -= new EventHandler(this.tim_Tick);
                 this.tim.Tick += new EventHandler(this.tim_Tick);
                 // Initial read so existing content shows without waiting for a change event.
                 this.watcher_Do(null, null);
@@ -574,8 +581,8 @@ namespace app_FileWatcher
             if (dialog.ShowDialog() != DialogResult.Cancel)
             {
                 this.textBoxPath.Text = dialog.FileName;
-                dialog.Dispose();
             }
+            dialog.Dispose();
         }
 
         /// <summary>

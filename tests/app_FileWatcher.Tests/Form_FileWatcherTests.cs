@@ -100,6 +100,24 @@ namespace app_FileWatcher.Tests
         }
 
         [Fact]
+        public void Start_WithAFileNameInTheWorkingDirectory_WatchesIt()
+        {
+            string workingDirectory = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = this.directory;
+            try
+            {
+                this.Find<TextBox>("textBoxPath").Text = "test.log";
+                this.Click("buttonStart");
+                File.AppendAllText(this.path, "Zeile 2\n");
+                Assert.True(this.WaitFor(() => this.Log == "Zeile 1\nZeile 2\n"), this.Log);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = workingDirectory;
+            }
+        }
+
+        [Fact]
         public void Aktualisieren_ShowsWhatWasAppended()
         {
             this.Start();
