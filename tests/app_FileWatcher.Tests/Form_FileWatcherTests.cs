@@ -4,7 +4,7 @@ namespace app_FileWatcher.Tests
     using System.Diagnostics;
     using System.IO;
     using System.Linq;
-    using System.Threading;
+    using System.Threading.Tasks;
     using System.Windows.Forms;
     using Xunit;
 
@@ -52,7 +52,10 @@ namespace app_FileWatcher.Tests
             while (!condition() && watch.ElapsedMilliseconds < 10000)
             {
                 Application.DoEvents();
-                Thread.Sleep(20);
+                // Task.Delay, not Thread.Sleep: it starts Mono's timer thread now, so that the
+                // runner's own Task.Delay at exit need not start it while Mono shuts down, which
+                // aborted the process now and then.
+                Task.Delay(20).Wait();
             }
             return condition();
         }
