@@ -142,7 +142,8 @@ namespace app_FileWatcher
                 this.textBoxPath.Enabled = false;
                 this.buttonOeffnen.Enabled = false;
                 this.pictureBoxRun.Image = TangoIcons.spinning_wheel_throbber;
-                // The full path gives a bare file name in the working directory a directory to watch.
+                // The full path gives a bare file name in the working directory a directory to
+                // watch.
                 string directoryName = Path.GetDirectoryName(Path.GetFullPath(this.textBoxPath.Text));
                 this.reader = new FileWatcherReader(this.textBoxPath.Text);
                 this.reader.FileNotFound += new FileWatcherReader.FileNotAvailableEventHandler(this.reader_FileNotFound);
