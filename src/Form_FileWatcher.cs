@@ -344,7 +344,7 @@ namespace app_FileWatcher
             this.buttonOeffnen.TabIndex = 3;
             this.buttonOeffnen.Text = "Öffnen";
             this.buttonOeffnen.UseVisualStyleBackColor = true;
-            this.buttonOeffnen.Click += new EventHandler(this.toolStripMenuItem_oeffnen_Click);
+            this.buttonOeffnen.Click += new EventHandler(this.buttonOeffnen_Click);
             this.label1.AutoSize = true;
             this.label1.Location = new Point(12, 0x10);
             this.label1.Name = "label1";
@@ -571,7 +571,7 @@ namespace app_FileWatcher
             this.watcher_Do(null, null);
         }
 
-        private void toolStripMenuItem_oeffnen_Click(object sender, EventArgs e)
+        private void buttonOeffnen_Click(object sender, EventArgs e)
         {
             OpenFileDialog dialog = new OpenFileDialog
             {
