@@ -69,11 +69,10 @@ namespace app_FileWatcher
             // starts watching at once.
             if (Environment.GetCommandLineArgs().Length > 1)
             {
-                string[] commandLineArgs = Environment.GetCommandLineArgs();
-                string text = commandLineArgs[1];
-                if (text != "")
+                string path = Environment.GetCommandLineArgs()[1];
+                if (path != "")
                 {
-                    this.textBoxPath.Text = text;
+                    this.textBoxPath.Text = path;
                     // The handlers take null arguments because they never use sender or event
                     // args.
                     this.buttonStart_Click(null, null);
