@@ -590,8 +590,7 @@ namespace app_FileWatcher
                 this.textBoxLog.Focus();
                 this.textBoxLog.SelectionStart = this.textBoxLog.TextLength;
                 this.textBoxLog.ScrollToCaret();
-                DateTime now = DateTime.Now;
-                this.labelLese.Text = now.ToLongTimeString().ToString();
+                this.labelLese.Text = DateTime.Now.ToLongTimeString();
             }
         }
     }
