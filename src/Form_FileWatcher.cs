@@ -540,7 +540,7 @@ namespace app_FileWatcher
             this.buttonTimer.Image = TangoIcons2.available_16x16;
             // The control holds whole seconds from 1 to 500, and Interval is in milliseconds, so
             // 10 gives 10000.
-            this.tim.Interval = int.Parse(this.numericUpDown1.Value.ToString()) * 0x3e8;
+            this.tim.Interval = int.Parse(this.numericUpDown1.Value.ToString()) * 1000;
             // Disabled while running because a changed value only takes effect on the next
             // StartTimer.
             this.numericUpDown1.Enabled = false;
